@@ -109,14 +109,14 @@ public class GameManager : MonoBehaviour {
 	void Update () {
 	}
 	/// <summary>
-	/// Subtracts the incoming damage from farm_animal_health and writes the result into the
+	/// Subtracts the incoming damage from player_health and writes the result into the
 	/// playerHealth label. At zero or below it opens Menus[1] as the failed menu. Once another menu
 	/// is up, the guard in LoadMenu ignores this.
 	/// </summary>
 	public void PlayerDie(int health){
-		farm_animal_health-=health;
-		playerHealth.text=farm_animal_health.ToString();
-		if(farm_animal_health<=0){
+		player_health-=health;
+		playerHealth.text=player_health.ToString();
+		if(player_health<=0){
 			LoadMenu(1);
 		}
 	}
@@ -585,7 +585,7 @@ public class GameManager : MonoBehaviour {
 				TotalAnimal.text="5";
 			}
 			else if(PlayerPrefs.GetInt(("Levelup")+(PlayerPrefs.GetString("selectAnimal")))==6){
-				TotalAnimal.text="5";
+				TotalAnimal.text="6";
 			}
 			else if(PlayerPrefs.GetInt(("Levelup")+(PlayerPrefs.GetString("selectAnimal")))==7){
 				TotalAnimal.text="10";

@@ -128,7 +128,7 @@ public class JungleAnimalAI : MonoBehaviour
                 GetComponent<Animation>().clip = GetComponent<Animation>()[attack].clip;
                 GetComponent<Animation>().CrossFade(attack, 0.2f, PlayMode.StopAll);
               
-                    GameObject.Find("GameManager").SendMessage("PlayerDie", 7f);
+                    GameObject.Find("GameManager").SendMessage("PlayerDie", 7);
                     isFound = true;
               
                 
