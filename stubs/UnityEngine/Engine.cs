@@ -500,7 +500,7 @@ namespace UnityEngine
                 foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public |
                                                         BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((field.Attributes & FieldAttributes.NotSerialized) != 0)
+                    if (field.IsDefined(typeof(NonSerializedAttribute), false))
                     {
                         continue;
                     }
