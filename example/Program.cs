@@ -20,8 +20,10 @@ public static class Program
         }
     }
 
+    /// <summary>A new run: nothing saved, the main menu loaded and its first frame played.</summary>
     public static void Start()
     {
+        Engine.Reset();
         Scenes.Register();
         Engine.Load(0);
         Engine.Step();

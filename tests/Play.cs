@@ -18,7 +18,6 @@ public abstract class Play : IDisposable
     protected Play()
     {
         Console.SetOut(output);
-        Engine.Reset();
         Program.Start();
     }
 

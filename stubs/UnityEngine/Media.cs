@@ -40,8 +40,7 @@ namespace UnityEngine
     public enum WrapMode
     {
         Default,
-        Once,
-        Loop
+        Once
     }
 
     public class AnimationClip : Object

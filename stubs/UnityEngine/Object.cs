@@ -89,21 +89,12 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             objName = name;
             transform = new Transform();
             Attach(transform);
             Engine.objects.Add(this);
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public bool activeSelf

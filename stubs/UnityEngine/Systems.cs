@@ -54,7 +54,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None,
         Escape
     }
 
@@ -179,7 +178,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
         public float distance;
 
         public Transform transform
@@ -209,7 +207,7 @@ namespace UnityEngine
                 if (distance >= 0 && distance <= maxDistance &&
                     (hitInfo.collider is null || distance < hitInfo.distance))
                 {
-                    hitInfo = new RaycastHit { collider = collider, point = origin + ray * distance, distance = distance };
+                    hitInfo = new RaycastHit { collider = collider, distance = distance };
                 }
             }
             return !(hitInfo.collider is null);
