@@ -257,7 +257,6 @@ namespace UnityEngine
         public Vector3 eulerAngles
         {
             get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
         }
 
         public Vector3 forward
