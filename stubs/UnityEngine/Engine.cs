@@ -509,18 +509,6 @@ namespace UnityEngine
                     {
                         value = mapped;
                     }
-                    else if (value is Object[] array)
-                    {
-                        var copied = (Object[])array.Clone();
-                        for (int i = 0; i < copied.Length; i++)
-                        {
-                            if (!(copied[i] is null) && map.TryGetValue(copied[i], out Object item))
-                            {
-                                copied[i] = item;
-                            }
-                        }
-                        value = copied;
-                    }
                     field.SetValue(target, value);
                 }
             }

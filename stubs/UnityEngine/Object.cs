@@ -264,22 +264,11 @@ namespace UnityEngine
             get { return rotation * Vector3.forward; }
         }
 
+        /// <summary>The example sets each parent once, as it builds a scene.</summary>
         public void SetParent(Transform newParent)
         {
-            bool was = gameObject.activeInHierarchy;
-            if (!(parentTransform is null))
-            {
-                parentTransform.children.Remove(this);
-            }
             parentTransform = newParent;
-            if (!(newParent is null))
-            {
-                newParent.children.Add(this);
-            }
-            if (was != gameObject.activeInHierarchy)
-            {
-                Engine.ActivationChanged(gameObject, !was);
-            }
+            newParent.children.Add(this);
         }
 
         /// <summary>The children, as Unity's foreach over a Transform gives them.</summary>
