@@ -30,12 +30,12 @@ public class GameManagerScript : MonoBehaviour {
 		Time.timeScale = 0;												/// Game time rate is 0
 	}
 	/// <summary>
-	/// Only the panel and button are restored here; the action camera and Time.timeScale are left
-	/// as Pause set them.
+	/// Hides the pause panel, re-enables the pause button and lets game time run again.
 	/// </summary>
 	public void Resume(){
 		PausePannel.SetActive (false);									/// Remove pause pannel
 		PauseButton.interactable = true;
+		Time.timeScale = 1;												/// Game time rate is 1
 	}
 		
 }

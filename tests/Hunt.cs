@@ -233,6 +233,7 @@ public class Hunt : Play
         Run("click ResumeButton");
         Assert.False(Shown("PausePannel"));
         Assert.True(Find("PauseButton").GetComponent<Button>().interactable);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
