@@ -54,10 +54,10 @@ public class ButtonShoot : MonoBehaviour
 
             CurrentGun[0].Shoot();
             // Sets the shooting pose on the object named "Player"; shooting_false clears it 0.5 s
-            // later. Rapid presses start overlapping coroutines, so an earlier one can clear the
-            // pose while a later shot is still meant to show it.
+            // after the last press.
             GameObject.Find("Player").SendMessage("shooting", true);
-            StartCoroutine(shooting_false());
+            StopCoroutine("shooting_false");
+            StartCoroutine("shooting_false");
 
         }
         }

@@ -522,9 +522,10 @@ public class GameManager : MonoBehaviour {
 		ActionPreset.SetActive(false);
 		// The freeze runs as a coroutine so the menu and ad can appear before time stops.
 		// UnloadMenu does not touch Time.timeScale, so whatever resumes play has to set it back.
-		StartCoroutine(timescale());
+		StartCoroutine("timescale");
 	}
 	public void UnloadMenu(int index){
+		StopCoroutine("timescale");
 		ActionPreset.SetActive(true);
 		Menus[index].SetActive(false);
 	}

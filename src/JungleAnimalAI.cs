@@ -110,15 +110,15 @@ public class JungleAnimalAI : MonoBehaviour
         if (Ai2playerDistance < enemyStopingDistance)
         {
             Debug.Log("running");
-            inPlayerInRange = true;
             index = Points.Length - 1;
             currentPoint = GameObject.FindWithTag("Player");
             targetobj = currentPoint.transform;
 
-            if (PlayerPrefs.GetInt("sound") == 1)
+            if (PlayerPrefs.GetInt("sound") == 1 && !inPlayerInRange)
             {
                 GetComponent<AudioSource>().PlayOneShot(Attack,1f);
             }
+            inPlayerInRange = true;
            
             // Within 2 units the animal attacks and sends PlayerDie with 7 to the GameManager
             // object. isFound then blocks the two patrol movement branches above.

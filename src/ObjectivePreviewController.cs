@@ -44,9 +44,9 @@ public class ObjectivePreviewController : MonoBehaviour {
 			FPSController.transform.position = new Vector3(PlayerPosition.transform.position.x,
 			                                              PlayerPosition.transform.position.y,
 			                                              PlayerPosition.transform.position.z);
-			FPSController.transform.rotation = Quaternion.Euler(FPSController.transform.rotation.x,
-			                                                   FPSController.transform.rotation.y+200,
-			                                                   FPSController.transform.rotation.z);
+			FPSController.transform.rotation = Quaternion.Euler(FPSController.transform.eulerAngles.x,
+			                                                   FPSController.transform.eulerAngles.y+200,
+			                                                   FPSController.transform.eulerAngles.z);
 			
 		}
 	}

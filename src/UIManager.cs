@@ -20,14 +20,14 @@ public class UIManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows an ad, opens menu 2 and freezes time 2 s later.
+	/// Shows an ad, opens menu 2 and freezes time 2 s later, unless resume comes first.
 	/// </summary>
 	public  void PauseMenu()
 	{
         Heyzap.HZInterstitialAd.Show();
         playSound();
 		menumanager.LoadMenu (2);
-        StartCoroutine(pauseMenu());
+        StartCoroutine("pauseMenu");
 	}
 
     /// <summary>
@@ -65,6 +65,7 @@ public class UIManager : MonoBehaviour
         if (btn_name == "resume")
         {
             playSound();
+            StopCoroutine("pauseMenu");
             Time.timeScale = 1;
             menumanager.UnloadMenu(2);
         }

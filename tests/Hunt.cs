@@ -175,6 +175,7 @@ public class Hunt : Play
         WaitUntil(() => Anim("Wolf") == "run", 14);
         Assert.True(Distance("Wolf", "Rider") < 9.8f);
         WaitUntil(() => Anim("Wolf") == "walk", 3);
+        Assert.Equal(1, Find("Wolf").GetComponent<AudioSource>().oneShots);
         Assert.False(Shown("Rider"));
         Assert.Equal("90", Label("health"));
     }
@@ -219,6 +220,8 @@ public class Hunt : Play
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Shown("PauseMenu"));
         Assert.True(Shown("ActionPreset"));
+        Run("click pause", "click resume", "wait 2");
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]

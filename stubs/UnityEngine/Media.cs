@@ -14,6 +14,8 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying;
+        /// <summary>How many one-shot clips were started.</summary>
+        public int oneShots;
 
         public void Play()
         {
@@ -25,9 +27,10 @@ namespace UnityEngine
             isPlaying = false;
         }
 
-        /// <summary>A clip played once over whatever plays; nothing is kept of it.</summary>
+        /// <summary>A clip played once over whatever plays; only the count is kept.</summary>
         public void PlayOneShot(AudioClip shot, float volumeScale = 1f)
         {
+            oneShots++;
         }
     }
 

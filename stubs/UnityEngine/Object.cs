@@ -305,6 +305,19 @@ namespace UnityEngine
             return coroutine;
         }
 
+        /// <summary>Starts the behaviour's own method of that name; StopCoroutine(name) stops it.</summary>
+        public Coroutine StartCoroutine(string methodName)
+        {
+            var coroutine = StartCoroutine((IEnumerator)Engine.Call(this, Engine.FindMethod(GetType(), methodName), null));
+            coroutine.name = methodName;
+            return coroutine;
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            coroutines.RemoveAll(coroutine => coroutine.name == methodName);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
@@ -314,6 +327,7 @@ namespace UnityEngine
     public sealed class Coroutine
     {
         internal IEnumerator routine;
+        internal string name;
         internal int frame;
         internal double until;
     }
