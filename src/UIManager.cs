@@ -4,13 +4,13 @@ using System.Collections;
 public class UIManager : MonoBehaviour
 {
 
-    private  GameManager menumanager;
+    private  GameManager gameManager;
     
     void Start () 
     {
         Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
         // A GameManager must exist in this scene, or this throws.
-        menumanager = GameObject.FindObjectOfType<GameManager>().GetComponent<GameManager>();
+        gameManager = GameObject.FindObjectOfType<GameManager>().GetComponent<GameManager>();
 	}
 	
 
@@ -26,7 +26,7 @@ public class UIManager : MonoBehaviour
 	{
         Heyzap.HZInterstitialAd.Show();
         playSound();
-		menumanager.LoadMenu (2);
+		gameManager.LoadMenu (2);
         StartCoroutine("pauseMenu");
 	}
 
@@ -67,7 +67,7 @@ public class UIManager : MonoBehaviour
             playSound();
             StopCoroutine("pauseMenu");
             Time.timeScale = 1;
-            menumanager.UnloadMenu(2);
+            gameManager.UnloadMenu(2);
         }
         if (btn_name == "next")
         {
