@@ -113,8 +113,8 @@ public class GameManager : MonoBehaviour {
 	/// playerHealth label. At zero or below it opens Menus[1] as the failed menu. Once another menu
 	/// is up, the guard in LoadMenu ignores this.
 	/// </summary>
-	public void PlayerDie(int health){
-		player_health-=health;
+	public void PlayerDie(int damage){
+		player_health-=damage;
 		playerHealth.text=player_health.ToString();
 		if(player_health<=0){
 			LoadMenu(1);
