@@ -32,7 +32,7 @@ public class ForestAnimalAI : MonoBehaviour
     /// Starts true so the chase logic in Update waits until AttackEnemy finishes its random 0-2 s
     /// delay.
     /// </summary>
-    bool is_roar = true;
+    bool is_busy = true;
     Transform TargetTransform;
     public bool isFound;
     public int tempIndex;
@@ -107,9 +107,9 @@ public class ForestAnimalAI : MonoBehaviour
 
 
 
-            // is_roar doubles as a general "busy" flag: roaring, backing off, biting or waiting
-            // all set it, and movement resumes only when a coroutine clears it.
-            if (!is_roar)
+            // The roar, the bite and the waits before a chase all set is_busy, and movement
+            // resumes only when a coroutine clears it.
+            if (!is_busy)
             {
                 Vector3 constantpos = transform.position;
                 // Snaps the animal to the terrain surface each frame; requires an active Terrain.
@@ -149,7 +149,7 @@ public class ForestAnimalAI : MonoBehaviour
                         if (!is_roar_finish)
                         {
                             StartCoroutine(LionRoar());
-                            is_roar = true;
+                            is_busy = true;
 
                         }
                         else if (dist <= 2)
@@ -180,7 +180,7 @@ public class ForestAnimalAI : MonoBehaviour
 
 
                                 StartCoroutine(waitforwhile());
-                                is_roar = true;
+                                is_busy = true;
 
                             }
 
@@ -249,7 +249,7 @@ public class ForestAnimalAI : MonoBehaviour
         if (ran_point == 0)
             {
             targetobj = back_point.transform;
-            is_roar = false;
+            is_busy = false;
             is_point = true;
             
             
@@ -257,21 +257,21 @@ public class ForestAnimalAI : MonoBehaviour
         else if (ran_point == 1)
              {
             targetobj = back_point1.transform;
-            is_roar = false;
+            is_busy = false;
             is_point = true;
         }
 
         else if (ran_point == 2)
              {
             targetobj = back_point2.transform;
-            is_roar = false;
+            is_busy = false;
             is_point = true;
         }
 
         else
         {
             targetobj = back_point.transform;
-            is_roar = false;
+            is_busy = false;
             is_point = true;
             moveSpeed = 6;
         }
@@ -290,7 +290,7 @@ public class ForestAnimalAI : MonoBehaviour
         yield return new WaitForSeconds(random_number);
         
         
-        is_roar = false;
+        is_busy = false;
 
         GetComponent<Animation>().Play(run_anim, PlayMode.StopAll);
         last_anim = run_anim;
@@ -303,7 +303,7 @@ public class ForestAnimalAI : MonoBehaviour
        int random_num = Random.Range(0, 3);
 
         yield return new WaitForSeconds(random_num);
-        is_roar = false;
+        is_busy = false;
 
         GetComponent<Animation>().Play(run_anim, PlayMode.StopAll);
         last_anim = run_anim;
