@@ -56,7 +56,7 @@ public class AI : MonoBehaviour
 
     public GameObject Dead_body;
 
-    private float disp;
+    private float enemy_distance;
 
     // Use this for initialization
     private void Start()
@@ -82,12 +82,12 @@ public class AI : MonoBehaviour
         var dist = Vector3.Distance(myTransform.position, targetobj.position);
         if (GameObject.FindWithTag("Enemy"))
         {
-            disp = Vector3.Distance(myTransform.position, GameObject.FindWithTag("Enemy").transform.position);
+            enemy_distance = Vector3.Distance(myTransform.position, GameObject.FindWithTag("Enemy").transform.position);
         }
         else
         {
-            // With no Enemy present, 10 keeps disp above the 2-unit death distance.
-            disp = 10;
+            // With no Enemy present, 10 keeps enemy_distance above the 2-unit death distance.
+            enemy_distance = 10;
         } 
         // Between range and range2 the animal only turns. Farther than range2 no branch runs.
         if (dist <= range2 && dist >= range)
@@ -100,7 +100,7 @@ public class AI : MonoBehaviour
         {
             // gotHitDie sets is_reached_hunter before anything else, so the death coroutine starts
             // once.
-            if (disp <= 2 && is_reached_hunter == false)
+            if (enemy_distance <= 2 && is_reached_hunter == false)
             {
                 StartCoroutine(gotHitDie());
             }
