@@ -66,7 +66,7 @@ public class ForestAnimalAI : MonoBehaviour
         StartCoroutine(AttackEnemy());
 
         // Requires exactly one AI and one object tagged "farmAnimal" in the scene at start.
-        ai = FindObjectOfType<AI>().GetComponent<AI>();
+        ai = FindObjectOfType<AI>();
 
         TargetTransform = GameObject.FindGameObjectWithTag("farmAnimal").transform;
         targetobj = TargetTransform;
@@ -90,7 +90,7 @@ public class ForestAnimalAI : MonoBehaviour
 
                 // Uses the shown GameManager to leave the scene once no object tagged "farmAnimal"
                 // remains.
-                FindObjectOfType<GameManager>().GetComponent<GameManager>().LoadMenu(2);
+                FindObjectOfType<GameManager>().LoadMenu(2);
                 return;
 
             }

@@ -9,8 +9,8 @@ public class UIManager : MonoBehaviour
     void Start () 
     {
         Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
-        // A GameManager must exist in this scene, or this throws.
-        gameManager = GameObject.FindObjectOfType<GameManager>().GetComponent<GameManager>();
+        // A GameManager must exist in this scene, or pause and resume throw.
+        gameManager = GameObject.FindObjectOfType<GameManager>();
 	}
 	
 
