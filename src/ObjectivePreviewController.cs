@@ -41,9 +41,7 @@ public class ObjectivePreviewController : MonoBehaviour {
 			Hud.SetActive(true);
 
 			//place the position of player where he remembers
-			FPSController.transform.position = new Vector3(PlayerPosition.transform.position.x,
-			                                              PlayerPosition.transform.position.y,
-			                                              PlayerPosition.transform.position.z);
+			FPSController.transform.position = PlayerPosition.transform.position;
 			FPSController.transform.rotation = Quaternion.Euler(FPSController.transform.eulerAngles.x,
 			                                                   FPSController.transform.eulerAngles.y+200,
 			                                                   FPSController.transform.eulerAngles.z);

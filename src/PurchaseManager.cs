@@ -86,7 +86,7 @@ public class PurchaseManager: MonoBehaviour {
         if (total_collected_cash >= unlock_arrow_cash)
         {
 
-            PlayerPrefs.SetInt("Cash", total_collected_cash-= unlock_arrow_cash);          
+            PlayerPrefs.SetInt("Cash", total_collected_cash - unlock_arrow_cash);          
 
             arrow_unlock = true;
 

@@ -11,8 +11,7 @@ public class SensivityControl : MonoBehaviour {
 	void Start ()
     {
         // MenuManager sets a default of 5 if no value is saved, so this reads 5 on a first run.
-        float sens_val = PlayerPrefs.GetFloat("sensivity");
-	    senssivity_slider.value = sens_val;
+        senssivity_slider.value = PlayerPrefs.GetFloat("sensivity");
 	}
 	
 	// Update is called once per frame

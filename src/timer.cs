@@ -178,7 +178,7 @@ public class timer : MonoBehaviour {
 		// This check runs every frame once time is up, so the text is reset and LoadMenu is sent
 		// again each frame until the scene changes.
 		if (timeLeft <= 0) {
-			myTime.text = string.Format ("Time's UP");
+			myTime.text = "Time's UP";
 
 			// Needs an object named "GameManager" in the scene with a LoadMenu method taking the
 			// value 1; SendMessage's default options log an error if no receiver handles it.
