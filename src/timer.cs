@@ -9,7 +9,7 @@ public class timer : MonoBehaviour {
 
 	public Text myTime;					
 	public float timeLeft;
-	private float milliSeconds;		
+	private float hundredths;		
 
 	/// <summary>
 	/// Every animal uses the same table, keyed by "Levelup" plus the animal name: levels 0-9 give
@@ -165,15 +165,15 @@ public class timer : MonoBehaviour {
 		float minutes = Mathf.Floor(timeLeft / 60);			
 		float seconds = Mathf.Floor(timeLeft - minutes * 60);
 
-		// This counter runs on its own rather than being taken from timeLeft, so it only looks
-		// like hundredths; after passing 99 it snaps back to 0, not to the remainder.
-		milliSeconds += Time.deltaTime * 100;							
-		if(milliSeconds > 99) {
-			milliSeconds = 0;											
+		// hundredths runs on its own rather than being taken from timeLeft; after passing 99 it
+		// snaps back to 0, not to the remainder.
+		hundredths += Time.deltaTime * 100;							
+		if(hundredths > 99) {
+			hundredths = 0;											
 		}
 		
 		// Each format item pads to two digits, e.g. 2, 5 and 37.6 show as "02:05:38".
-		myTime.text = string.Format("{00:00}:{01:00}:{02:00}", minutes, seconds, milliSeconds);
+		myTime.text = string.Format("{00:00}:{01:00}:{02:00}", minutes, seconds, hundredths);
 		
 		// This check runs every frame once time is up, so the text is reset and LoadMenu is sent
 		// again each frame until the scene changes.
